@@ -1,0 +1,15 @@
+using UnityEngine;
+
+public class DedaMraz_Anim : MonoBehaviour {
+	public GameObject Animacije_obj;
+
+	/// <summary>
+	/// The talking animation only plays when the zvuk preference is 1.
+	/// </summary>
+	private void Pricaj(int koliko_puta) {
+			if(PlayerPrefs.GetInt("zvuk") == 1) {
+				//pusti animacijsko pricanje drobi_anim
+				Animacije_obj.SendMessage("Drobi_anim");
+			}
+	}
+}

@@ -1,0 +1,15 @@
+using UnityEngine;
+
+/// <summary>
+/// Has no behaviour.
+/// </summary>
+public class UnistiZavesu : MonoBehaviour {
+
+
+    void Start() {
+    }
+    // Update is called once per frame
+    void Update() {
+
+    }
+}
