@@ -11,6 +11,7 @@ public class Balon : MonoBehaviour {
 
 	void Start ()
 		{		
+		PostaviBalon();
 	
 		}
 	

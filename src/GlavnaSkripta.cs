@@ -71,6 +71,7 @@ public class GlavnaSkripta : MonoBehaviour {
 		trenutna_pozicija_objekta_koji_se_pomera = new Vector3(obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y,obj_koji_se_pomera.localPosition.z);
 		pocetna_pozicija_objekta_koji_se_pomera = new Vector3(obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y,obj_koji_se_pomera.localPosition.z);
 		krajnja_pozicija_objekta_koji_se_pomera = new Vector3(obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y, obj_koji_se_pomera.localPosition.z);
+		StartCoroutine (Pocetna ());
 
 
 	} 
@@ -450,8 +451,8 @@ public class GlavnaSkripta : MonoBehaviour {
 
 	IEnumerator DugmeSave()
 	{
-		// An ad message is sent while br_loada is below 4, or later only once rateovao exists; a
-		// missing Komunikacija object skips it.
+		// An ad message is sent while br_loada is below 4, or later once rateovao exists; until
+		// then the rate menu opens instead. A missing Komunikacija object skips the ads.
 		if (PlayerPrefs.GetInt ("br_loada") < 4) {
 			if (GameObject.Find ("Komunikacija") != null) {
 				GameObject.Find ("Komunikacija").SendMessage ("DrugeReklame");
@@ -462,6 +463,8 @@ public class GlavnaSkripta : MonoBehaviour {
 			if (GameObject.Find ("Komunikacija") != null) {
 				GameObject.Find ("Komunikacija").SendMessage ("DrugeReklame");
 			}
+		} else {
+			Rate_meni.SetActive (true);
 		}
 		// The congratulation screen appears 0.8 s later and this script disables itself, stopping
 		// its Update.
