@@ -77,7 +77,7 @@ public static class Komande {
 				red += " text=\"" + t.text.Replace("\n", "\\n") + "\"";
 			Renderer rend = g.GetComponent<Renderer>();
 			if (rend != null && rend.material != null && rend.material.mainTexture != null)
-				red += " texture=" + rend.material.mainTexture.name;
+				red += " texture=" + (string.IsNullOrEmpty(rend.material.mainTexture.name) ? rend.material.mainTexture.width + "x" + rend.material.mainTexture.height : rend.material.mainTexture.name);
 			Animation a = g.GetComponent<Animation>();
 			if (a != null && a.lastPlayed != null)
 				red += " anim=" + a.lastPlayed;
