@@ -50,8 +50,8 @@ public static class Komande {
 		return float.Parse(s, CultureInfo.InvariantCulture);
 	}
 
-	/// <summary>Presses on the object, moves dy world units up over five frames and releases there; then a
-	/// person's pause before the next command.</summary>
+	/// <summary>Presses on the object, holds a tenth of a second (or moves dy world units up over a fifth)
+	/// and releases there; then a person's pause before the next command.</summary>
 	static void Prevuci(string ime, float dy) {
 		GameObject g = Host.Objects.FirstOrDefault(o => o.name == ime && o.GetComponent<Collider>() != null);
 		if (g == null) {
@@ -61,8 +61,9 @@ public static class Komande {
 		Vector3 tacka = g.GetComponent<Collider>().bounds.center;
 		Host.Pointer(Camera.main.WorldToScreenPoint(tacka), true, false);
 		Host.Frame();
-		for (int i = 1; i <= 5; i++) {
-			Host.Pointer(Camera.main.WorldToScreenPoint(tacka + new Vector3(0, dy * i / 5, 0)), false, i == 5);
+		int koraci = dy == 0f ? 5 : 10;
+		for (int i = 1; i <= koraci; i++) {
+			Host.Pointer(Camera.main.WorldToScreenPoint(tacka + new Vector3(0, dy * i / koraci, 0)), false, i == koraci);
 			Host.Frame();
 		}
 		Host.Run(0.6f);

@@ -143,7 +143,7 @@ public static class Scene {
 
 		GameObject brojac = Napravi("Brojac", null, 0, 5.5f);
 		brojac.AddComponent<Counter_Prva_Scena>().cifre = Enumerable.Range(0, 7).Select(i => Tekst("Cifra" + i, brojac.transform, -3 + i, 0, "")).ToArray();
-		GameObject balon = Napravi("Balon", null, 4, 3, 2);
+		GameObject balon = Napravi("Balon", null, 0, 3, 2);
 		balon.AddComponent<Animation>();
 		balon.AddComponent<Balon>();
 		Tekst("ArapskiNaziv", null, -6, 3, "العربية").gameObject.AddComponent<arabic_name>();
