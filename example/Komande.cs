@@ -58,7 +58,7 @@ public static class Komande {
 			Console.WriteLine("no active object " + ime);
 			return;
 		}
-		Vector3 tacka = g.GetComponent<Collider>().bounds.center;
+		Vector3 tacka = Tacka(g);
 		Host.Pointer(Camera.main.WorldToScreenPoint(tacka), true, false);
 		Host.Frame();
 		int koraci = dy == 0f ? 5 : 10;
@@ -67,6 +67,19 @@ public static class Komande {
 			Host.Frame();
 		}
 		Host.Run(0.6f);
+	}
+
+	/// <summary>The bounds' center, or the first point near it where nothing nearer covers the object.</summary>
+	static Vector3 Tacka(GameObject g) {
+		Bounds b = g.GetComponent<Collider>().bounds;
+		float[] pomaci = { 0f, -0.4f, 0.4f, -0.2f, 0.2f };
+		foreach (float x in pomaci)
+			foreach (float y in pomaci) {
+				Vector3 t = b.center + new Vector3(b.size.x * x, b.size.y * y, 0);
+				if (Physics.Raycast(Camera.main.ScreenPointToRay(Camera.main.WorldToScreenPoint(t)), out RaycastHit hit) && hit.transform == g.transform)
+					return t;
+			}
+		return b.center;
 	}
 
 	/// <summary>The active objects with their position, text, texture and last animation; then the PlayerPrefs.</summary>
