@@ -333,38 +333,25 @@ public static class Scene {
 		mc.zvuci = sh;
 		mc.Dugmici = dugmici;
 
-		SlikanjeSkripta ss = slikanje.AddComponent<SlikanjeSkripta>();
-		ss.Glavna = glavna;
-		ss.Zatamni = zatamni;
-		ss.SlikaPrava = slikaPrava;
-		ss.Dugmici = dugmici;
-		ss.ZadnjiMeni = zadnji;
-		ss.SlicicaTake = take;
-		ss.SlicicaRetake = retake;
-		ss.Slika = slika;
-		ss.SlikaGame = slikaGame;
-		ss.SwitchCameraDugme = promeni;
-		ss.MeckaCela = cela;
-		ss.MeckaSve = mecka;
-		ss.zvuci = sh;
-		ss.cestitka = cestitka2;
-
+		// The camera screen and the picture screen share their buttons, the photo and the photo card.
 		UcitavanjeSlike us = ucitavanje.AddComponent<UcitavanjeSlike>();
-		us.Glavna = glavna;
-		us.Zatamni = zatamni;
-		us.ZadnjiMeni = zadnji;
-		us.SlicicaTake = take;
-		us.SlicicaRetake = retake;
-		us.Slika = slika;
-		us.SlikaGame = slikaGame;
-		us.SlikaPrava = slikaPrava;
-		us.SwitchCameraDugme = promeni;
-		us.MeckaCela = cela;
 		us.Komunikacija = komunikacija;
-		us.MeckaSve = mecka;
-		us.zvuci = sh;
-		us.Dugmici = dugmici;
-		us.cestitka = cestitka2;
+		foreach (dynamic ekran in new MonoBehaviour[] { slikanje.AddComponent<SlikanjeSkripta>(), us }) {
+			ekran.Glavna = glavna;
+			ekran.Zatamni = zatamni;
+			ekran.SlikaPrava = slikaPrava;
+			ekran.Dugmici = dugmici;
+			ekran.ZadnjiMeni = zadnji;
+			ekran.SlicicaTake = take;
+			ekran.SlicicaRetake = retake;
+			ekran.Slika = slika;
+			ekran.SlikaGame = slikaGame;
+			ekran.SwitchCameraDugme = promeni;
+			ekran.MeckaCela = cela;
+			ekran.MeckaSve = mecka;
+			ekran.zvuci = sh;
+			ekran.cestitka = cestitka2;
+		}
 
 		GlavnaSkripta g = glavna.AddComponent<GlavnaSkripta>();
 		g.Dugmici = dugmici;
