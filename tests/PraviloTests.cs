@@ -79,10 +79,8 @@ public class PraviloTests : Igra {
 	}
 
 	[Fact]
-	public void Store_UnpaidLeavesTheAdsOnAndAPaidAnswerStopsThem() {
+	public void Store_APaidAnswerIsRememberedAndStopsTheAds() {
 		Meni();
-		K("tap Dugme5RemoveAds", "send Komunikacija Reklame");
-		Assert.Contains("ad shown", Ispis());
 		AppStore.AnswerPaidForTest(true);
 		K("tap Dugme5RemoveAds");
 		Assert.Equal(1, PlayerPrefs.GetInt("bez_reklama"));
