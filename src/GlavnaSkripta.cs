@@ -330,8 +330,7 @@ public class GlavnaSkripta : MonoBehaviour {
 
 	
 	/// <summary>
-	/// The nine steps run 0.1 s apart; the accessory and background steps reuse effects 5 and 6
-	/// rather than 7 and 8.
+	/// The nine steps run 0.1 s apart, each with its own effect as in Promene.
 	/// </summary>
 	private IEnumerator Shuffle(){
 		Menjaj.Promeni (0, true);
@@ -356,10 +355,10 @@ public class GlavnaSkripta : MonoBehaviour {
 		Efekti [ 6].Emit (4);
 		yield return new WaitForSeconds (0.1f);
 		MenjajDodatke.Promeni (true);
-		Efekti [ 5].Emit (4);
+		Efekti [ 7].Emit (4);
 		yield return new WaitForSeconds (0.1f);
 		MenjajPozadinu.Promeni (true);
-		Efekti [ 6].Emit (4);
+		Efekti [ 8].Emit (4);
 	}
 
 

@@ -93,6 +93,8 @@ public class KucanjeCestitke : MonoBehaviour {
 		}
 		
 		if(Input.GetMouseButtonUp(0)) {
+			// Any release ends a drag, on the text or off it.
+			prst_dole = false;
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
 			RaycastHit hit;
 			if(Physics.Raycast(ray,out hit)) {

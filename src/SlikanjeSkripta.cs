@@ -53,14 +53,18 @@ public class SlikanjeSkripta : MonoBehaviour {
             Resources.UnloadUnusedAssets();
             if (WebCamTexture.devices != null) {
                 // Throws when the index is past the end of devices, for example with no camera at
-                // all; the catch below only logs it.
+                // all; the catch below logs it and ends the coroutine.
                 deviceName = devices[red_brojKamere].name;
             }
             if (devices.Length < 2) {
                 SwitchCameraDugme.SetActive(false);
             }
 
-            // Setting the Texture
+            // Setting the Texture; the one before is released first.
+            if (TeksturaKamera != null) {
+                TeksturaKamera.Stop();
+                Destroy(TeksturaKamera);
+            }
             TeksturaKamera = new WebCamTexture(deviceName, Screen.currentResolution.width,
                                               Screen.currentResolution.height);
 
@@ -72,10 +76,10 @@ public class SlikanjeSkripta : MonoBehaviour {
 
         } catch (Exception e) {
             Debug.Log(e.ToString());
+            yield break;
         }
         // Until the first frame arrives a WebCamTexture reports a small placeholder size, so the
-        // aspect ratio below would be wrong. If the constructor above threw, TeksturaKamera may be
-        // null here.
+        // aspect ratio below would be wrong.
         while (TeksturaKamera.height < 50) { // WEBCAM TEXTURE HEIGHT
             yield return new WaitForFixedUpdate();
             yield return new WaitForFixedUpdate();

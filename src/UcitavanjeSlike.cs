@@ -123,9 +123,11 @@ public class UcitavanjeSlike : MonoBehaviour {
             SlikaPrava.transform.localRotation = Quaternion.Euler(0, 0, 0);
             // Aspect sizing matches the camera screen: width is 18 times width over height, with
             // no mirroring.
-            SlikaPrava.transform.localScale = new Vector3(www.texture.width * 18f / www.texture.height, SlikaPrava.transform.localScale.y, SlikaPrava.transform.localScale.z);
+            SlikaPrava.transform.localScale = new Vector3(teks.width * 18f / teks.height, SlikaPrava.transform.localScale.y, SlikaPrava.transform.localScale.z);
             SlikaGame.SetActive(true);
             Slika.mainTexture = teks;
+        } else {
+            Destroy(teks);
         }
         www.Dispose();
 

@@ -75,7 +75,7 @@ public class OblacenjeTests : Igra {
 		Assert.Equal(pre[0] + 4, Efekat(0));
 		Assert.Equal(pre[1], Efekat(1));
 		K("wait 1");
-		Assert.Equal(new[] { 4, 4, 4, 4, 4, 8, 8, 0, 0 }, Enumerable.Range(0, 9).Select(i => Efekat(i) - pre[i]));
+		Assert.Equal(new[] { 4, 4, 4, 4, 4, 4, 4, 4, 4 }, Enumerable.Range(0, 9).Select(i => Efekat(i) - pre[i]));
 	}
 
 	[Fact]
@@ -127,6 +127,10 @@ public class OblacenjeTests : Igra {
 		K("drag MerryChristmas 5");
 		Assert.Equal(2.5f, merry.position.y, 3);
 		K("drag MerryChristmas 5");
+		Assert.Equal(6.7f, merry.position.y, 3);
+		K("drag MerryChristmas 10");
+		Host.Pointer(Camera.main.WorldToScreenPoint(Vector3.zero), false, false);
+		Host.Frame();
 		Assert.Equal(6.7f, merry.position.y, 3);
 		K("tap MerryChristmas");
 		Assert.Equal(6.7f, merry.position.y, 3);
@@ -202,6 +206,7 @@ public class OblacenjeTests : Igra {
 		Assert.NotNull(O("Cestitka2"));
 		Assert.NotNull(O("SlicicaRetake"));
 		K("tap SlikajDugme");
+		Assert.Contains("Front camera: stopped\ncamera Front camera: playing", Ispis());
 		Assert.Null(O("Cestitka2"));
 		Assert.NotNull(O("SlicicaTake"));
 		K("tap SlikajDugme", "tap DoneDugme");
@@ -214,7 +219,9 @@ public class OblacenjeTests : Igra {
 		K("tap Dugme13Kamera", "tap DugmeSlikajSe", "tap CancelDugme");
 		Assert.NotNull(C<GlavnaSkripta>());
 		Assert.Null(O("SlikaGame"));
+		Obrisi();
 		K("tap Dugme13Kamera", "tap DugmeSlikajSe", "key Escape");
+		Assert.Contains("Back camera: stopped\ncamera Back camera: playing", Ispis());
 		Assert.NotNull(C<GlavnaSkripta>());
 		Assert.Null(O("MeniSlikanjeUcitavanje"));
 	}
