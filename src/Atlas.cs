@@ -30,19 +30,11 @@ public class Atlas: MonoBehaviour
         uvv4.y = (red + visina) * (1.0f / Tiles);
 
 
-        Mesh mesh = new Mesh();
-        MeshFilter meF = new MeshFilter();
-        meF = (MeshFilter)gameObject.GetComponent("MeshFilter");
-        mesh = meF.mesh;
+        Mesh mesh = GetComponent<MeshFilter>().mesh;
 
-        Vector2 uv1 = this.uvv1;
-        Vector2 uv2 = this.uvv2;
-        Vector2 uv3 = this.uvv3;
-        Vector2 uv4 = this.uvv4;
-
-        // Order uv1, uv2, uv4, uv3 assumes the quad's four vertices run bottom-left, bottom-right,
-        // top-left, top-right; the array length must equal the vertex count.
-        mesh.uv = new Vector2[] { uv1, uv2, uv4, uv3};
+        // Order uvv1, uvv2, uvv4, uvv3 assumes the quad's four vertices run bottom-left,
+        // bottom-right, top-left, top-right; the array length must equal the vertex count.
+        mesh.uv = new Vector2[] { uvv1, uvv2, uvv4, uvv3};
 
         // Only this script is removed, after its single run; the mesh keeps the new UVs.
         Destroy(this);
