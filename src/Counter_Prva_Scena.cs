@@ -54,7 +54,7 @@ public class Counter_Prva_Scena : MonoBehaviour {
 		if(dani.Length == 1) {
 			cifre[0].text = "0";
 			cifre[1].text = "0";
-			cifre[2].text = dani.ToString();
+			cifre[2].text = dani;
 		}
 		else if(dani.Length == 2) {
 			cifre[0].text = "0";

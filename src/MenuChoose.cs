@@ -69,7 +69,7 @@ public class MenuChoose : MonoBehaviour {
 
    	void ProveriPermisijuKamera(){
 		// Without a Komunikacija object the permission check is skipped and nothing opens.
-		if ((bool)GameObject.Find ("Komunikacija")) {
+		if (GameObject.Find ("Komunikacija")) {
 			GameObject.Find ("Komunikacija").GetComponent<Komunikacija> ().ProveriPermisijuKamera ();
 		}
 	}
@@ -84,7 +84,7 @@ public class MenuChoose : MonoBehaviour {
 	}
 
 	void ProveriPermisijuGalerija(){
-		if ((bool)GameObject.Find ("Komunikacija")) {
+		if (GameObject.Find ("Komunikacija")) {
 			GameObject.Find ("Komunikacija").GetComponent<Komunikacija> ().ProveriPermisijuGalerijaLoad ();
 		}
 	}
