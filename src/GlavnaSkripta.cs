@@ -68,9 +68,9 @@ public class GlavnaSkripta : MonoBehaviour {
 			DodaciMuskiGame.SetActive(true);
 			MenjajDodatke = DodaciMuski;
 		}
-		trenutna_pozicija_objekta_koji_se_pomera = new Vector3(obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y,obj_koji_se_pomera.localPosition.z);
-		pocetna_pozicija_objekta_koji_se_pomera = new Vector3(obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y,obj_koji_se_pomera.localPosition.z);
-		krajnja_pozicija_objekta_koji_se_pomera = new Vector3(obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y, obj_koji_se_pomera.localPosition.z);
+		trenutna_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
+		pocetna_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
+		krajnja_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
 		StartCoroutine (Pocetna ());
 
 
@@ -126,8 +126,8 @@ public class GlavnaSkripta : MonoBehaviour {
 					pocetna_pozicija_misa = Camera.main.ScreenToWorldPoint(Input.mousePosition);
 					trenutna_pozicija_misa = pocetna_pozicija_misa;
 
-					trenutna_pozicija_objekta_koji_se_pomera = new Vector3 (obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y, obj_koji_se_pomera.localPosition.z);
-					pocetna_pozicija_objekta_koji_se_pomera = new Vector3 (obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y, obj_koji_se_pomera.localPosition.z);
+					trenutna_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
+					pocetna_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
 				}
 			}
 		}
@@ -195,7 +195,7 @@ public class GlavnaSkripta : MonoBehaviour {
 					bool_prst_dole = false;
 					bool_prst_gore = true;
 
-					trenutna_pozicija_objekta_koji_se_pomera = new Vector3 (obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y,obj_koji_se_pomera.localPosition.z);
+					trenutna_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
 					brzina_kretanja = 12f;
 
 					//ispitivanje krajne pozicije za ovaj slucaj
@@ -219,7 +219,7 @@ public class GlavnaSkripta : MonoBehaviour {
 					bool_prst_dole = false;
 					bool_prst_gore = true;
 
-					trenutna_pozicija_objekta_koji_se_pomera = new Vector3 (obj_koji_se_pomera.localPosition.x, obj_koji_se_pomera.localPosition.y,obj_koji_se_pomera.localPosition.z);
+					trenutna_pozicija_objekta_koji_se_pomera = obj_koji_se_pomera.localPosition;
 					brzina_kretanja = -12f;
 
 					//ispitivanje krajne pozicije za ovaj slucaj
@@ -268,11 +268,11 @@ public class GlavnaSkripta : MonoBehaviour {
 				brzina_kretanja = Mathf.Lerp (brzina_kretanja, 0, 0.2f);
 				if (brzina_kretanja > 0) {
 					obj_koji_se_pomera.localPosition = Vector3.MoveTowards (obj_koji_se_pomera.localPosition, 
-						new Vector3(krajnja_pozicija_objekta_koji_se_pomera.x, krajnja_pozicija_objekta_koji_se_pomera.y,krajnja_pozicija_objekta_koji_se_pomera.z), 0.05f + brzina_kretanja * 0.05f);
+						krajnja_pozicija_objekta_koji_se_pomera, 0.05f + brzina_kretanja * 0.05f);
 
 				} else if (brzina_kretanja < 0) {
 					obj_koji_se_pomera.localPosition = Vector3.MoveTowards (obj_koji_se_pomera.localPosition, 
-						new Vector3(krajnja_pozicija_objekta_koji_se_pomera.x, krajnja_pozicija_objekta_koji_se_pomera.y, krajnja_pozicija_objekta_koji_se_pomera.z), 0.05f - brzina_kretanja * 0.05f);
+						krajnja_pozicija_objekta_koji_se_pomera, 0.05f - brzina_kretanja * 0.05f);
 				}
 
 			} 
