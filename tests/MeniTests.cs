@@ -5,7 +5,7 @@ using ArabicSupport;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Scene 0, the main menu: one test a job.</summary>
+/// <summary>Scene 0, the main menu.</summary>
 public class MeniTests : Igra {
 	[Fact]
 	public void Play_ShowsTheCurtainThenLoadsTheDressUpSceneASecondLater() {

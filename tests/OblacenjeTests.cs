@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Scene 1, the dress-up: one test a job.</summary>
+/// <summary>Scene 1, the dress-up.</summary>
 public class OblacenjeTests : Igra {
 	static Texture Tekstura(string deo) {
 		return O(deo).GetComponent<Renderer>().material.mainTexture;

@@ -4,7 +4,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules, branches and error paths that the jobs rest on.</summary>
+/// <summary>The rules, branches and error paths under the menu and the dress-up.</summary>
 public class PraviloTests : Igra {
 	[Fact]
 	public void Countdown_PadsOneTwoAndThreeDigitDaysHoursAndMinutes() {
